@@ -78,12 +78,12 @@ namespace ISEDefaultNUI.Tests
             IseConfig.Instance.EnabledLanguages = new List<string> { "English", "German" };
             IseConfig.Instance.WriteIseConfig();
 
-            List<string> lines = Lines(Start());
+            string screen = Start();
 
-            Assert.Equal("Keyboard settings", lines[1]);
-            Assert.Equal(new[] { "Input languages", "English (US)", "Deutsch", "Select input languages" }, lines.Skip(2).Take(4));
-            Assert.Equal("(on)", SwitchOf(string.Join("\n", lines), "Sound"));
-            Assert.Equal("(off)", SwitchOf(string.Join("\n", lines), "Auto capitalise"));
+            Assert.Equal("Keyboard settings", Lines(screen)[1]);
+            Assert.Equal(new[] { "Input languages", "English (US)", "Deutsch", "Select input languages" }, Lines(screen).Skip(2).Take(4));
+            Assert.Equal("(on)", SwitchOf(screen, "Sound"));
+            Assert.Equal("(off)", SwitchOf(screen, "Auto capitalise"));
         }
 
         [Fact]
