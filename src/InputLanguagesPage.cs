@@ -259,10 +259,12 @@ namespace ISEDefaultNUI
                 // Don't allow to lose every enabled languages.
                 if (enabledLanguages.Find(x => x == e.Name) != null && enabledLanguages.Count > 1)
                 {
-                    // The next language is selected before the list shrinks so the current
-                    // language moves off the one being disabled; the chosen language is also saved
-                    // as SelectedLanguage.
-                    LanguageInfo nextLang = LanguageManager.Instance.GetNextLanguage();
+                    // When the current language is the one being disabled, the next language is
+                    // selected before the list shrinks; otherwise the current language stays. The
+                    // chosen language is also saved as SelectedLanguage.
+                    LanguageInfo nextLang = e.Name == LanguageManager.Instance.GetCurrentLanguage()
+                        ? LanguageManager.Instance.GetNextLanguage()
+                        : LanguageManager.Instance.GetLanguageInfo(LanguageManager.Instance.GetCurrentLanguage());
                     LanguageManager.Instance.SelectLanguage(nextLang);
                     enabledLanguages.Remove(e.Name);
                     LanguageManager.Instance.SetEnabledLanguages(enabledLanguages);
@@ -301,6 +303,13 @@ namespace ISEDefaultNUI
         /// <param name="type">Dispose() or ~Dispose().</param>
         protected override void Dispose(DisposeTypes type)
         {
+            if (type == DisposeTypes.Explicit)
+            {
+                // The warning dialog's timer is stopped and released with the page.
+                hideTimer.Stop();
+                hideTimer.Tick -= OnHideTimer;
+                hideTimer.Dispose();
+            }
             base.Dispose(type);
         }
 

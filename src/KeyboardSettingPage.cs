@@ -195,16 +195,17 @@ namespace ISEDefaultNUI
                     buttonContinue.Clicked += (sender, ev) =>
                     {
                         // Reset defaults are written and read back before the enabled languages
-                        // are passed to LanguageManager, so it gets the values now stored.
+                        // and the selected language are passed to LanguageManager, so it gets the
+                        // values now stored.
                         IseConfig.Instance.ResetIseConfig();
                         IseConfig.Instance.WriteIseConfig();
                         IseConfig.Instance.ReadIseConfig();
                         LanguageManager.Instance.SetEnabledLanguages(IseConfig.Instance.EnabledLanguages);
-                        // After RemoveAll, the loop pops PageCount + 1 times to empty the stack
-                        // before one fresh settings page is pushed, so no stale page keeps the old
-                        // switch states.
+                        LanguageManager.Instance.SelectLanguage(LanguageManager.Instance.GetLanguageInfo(IseConfig.Instance.SelectedLanguage));
+                        // After RemoveAll the stack is empty and the loop pops nothing; one fresh
+                        // settings page is pushed, so no stale page keeps the old switch states.
                         navigator.RemoveAll();
-                        for (int i = 0; i <= navigator.PageCount; i++) navigator.Pop();
+                        for (int i = 0; i < navigator.PageCount; i++) navigator.Pop();
 
                         KeyboardSettingPage page = new KeyboardSettingPage(navigator);
                         navigator.Push(page);

@@ -81,11 +81,15 @@ namespace Tizen.NUI.Components
         }
 
         /// <summary>
-        /// Takes the top page off and returns it; null when there is none.
+        /// Takes the top page off and returns it; throws when there is none.
         /// </summary>
         public Page Pop()
         {
-            Page top = Pages.LastOrDefault();
+            if (Pages.Count == 0)
+            {
+                throw new InvalidOperationException("There is no page in the navigator.");
+            }
+            Page top = Pages.Last();
             Pages.Remove(top);
             return top;
         }

@@ -200,6 +200,14 @@ namespace Tizen.NUI
         }
 
         /// <summary>
+        /// Stops the timer; there is no native timer to release.
+        /// </summary>
+        public void Dispose()
+        {
+            Stop();
+        }
+
+        /// <summary>
         /// Advances the clock, firing the timers that come due in order.
         /// </summary>
         internal static void Advance(uint milliseconds)

@@ -105,7 +105,8 @@ namespace ISEDefaultNUI.Tests
         public void ResetSettingsCancelKeepsAndOkStoresDefaults()
         {
             Start();
-            string screen = Run("tap Select input languages", "switch Français", "back", "switch Sound", "tap Reset settings");
+            // Turning English off makes French the current language until the reset.
+            string screen = Run("tap Select input languages", "switch Français", "switch English (US)", "back", "switch Sound", "tap Reset settings");
             Assert.Contains("Keypad settings will be reset. Continue?", Lines(screen));
 
             screen = Run("tap Cancel");
@@ -119,6 +120,7 @@ namespace ISEDefaultNUI.Tests
             IseConfig stored = Stored();
             Assert.False(stored.SoundOn);
             Assert.Equal(new[] { "English" }, stored.EnabledLanguages);
+            Assert.Equal("en_US DEFAULT English (US)", Run("tap back.png").Trim());
         }
 
         [Fact]
@@ -157,13 +159,18 @@ namespace ISEDefaultNUI.Tests
         public void TurningOffMovesCurrentLanguageAndKeepsTheLast()
         {
             Start();
-            IseConfig.Instance.EnabledLanguages = new List<string> { "English", "French" };
+            IseConfig.Instance.EnabledLanguages = new List<string> { "English", "French", "German" };
             IseConfig.Instance.SelectedLanguage = "French";
             IseConfig.Instance.WriteIseConfig();
             Start();
 
+            // German comes after French but is not current, so French stays current.
+            Run("tap Select input languages", "switch Deutsch");
+            Assert.Equal("French", LanguageManager.Instance.GetCurrentLanguage());
+            Assert.Equal("French", Stored().SelectedLanguage);
+
             // French is the last enabled, so the current language wraps round to English.
-            Run("tap Select input languages", "switch Français");
+            Run("switch Français");
             Assert.Equal("English", LanguageManager.Instance.GetCurrentLanguage());
             Assert.Equal("English", Stored().SelectedLanguage);
             Assert.Equal(new[] { "English" }, IseConfig.Instance.EnabledLanguages);
