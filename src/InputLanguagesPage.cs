@@ -244,8 +244,7 @@ namespace ISEDefaultNUI
                     // The flag must be cleared before IsSelected is changed, because that change
                     // triggers this handler at once.
                     eventHandlerEnabled = false;
-                    Switch tmp = sender as Switch;
-                    tmp.IsSelected = false;
+                    (sender as Switch).IsSelected = false;
                     string txt = ISEDefaultNUI.Resource.Resources.IDS_IME_POP_MAXIMUM_NUMBER_OF_SUPPORTED_LANGUAGES_HPD_REACHED;
                     // The "(%d)" placeholder in the resource text is replaced with the limit of
                     // four.
@@ -277,8 +276,7 @@ namespace ISEDefaultNUI
                     // Turning the switch back on triggers this handler again, which the cleared
                     // flag absorbs.
                     eventHandlerEnabled = false;
-                    Switch tmp = sender as Switch;
-                    tmp.IsSelected = true;
+                    (sender as Switch).IsSelected = true;
                     ShowDialog(ISEDefaultNUI.Resource.Resources.IDS_IME_BODY_YOU_MUST_SELECT_AT_LEAST_ONE_LANGUAGE_IN_KEYBOARD_SETTINGS, 3000);
                 }
             }
