@@ -100,8 +100,8 @@ namespace ISEDefaultNUI
             // are not touchable.
             for (int i = 0; i < IseConfig.Instance.EnabledLanguages.Count; i++)
             {
-                OptionView tempOption = new OptionView(tableSize, LanguageManager.Instance.GetLanguageInfo(IseConfig.Instance.EnabledLanguages[i]).DisplayName);
-                scrolling.Add(tempOption);
+                OptionView languageOption = new OptionView(tableSize, LanguageManager.Instance.GetLanguageInfo(IseConfig.Instance.EnabledLanguages[i]).DisplayName);
+                scrolling.Add(languageOption);
             }
 
             // Create and add "Select input language" option.
@@ -115,8 +115,8 @@ namespace ISEDefaultNUI
                     // can pop it and push a fresh settings page.
                     navigator.Pop();
                     //Update Enabled Languages and go to InputLanguagesPage.
-                    InputLanguagesPage tempPage = new InputLanguagesPage(navigator);
-                    navigator.Push(tempPage);
+                    InputLanguagesPage page = new InputLanguagesPage(navigator);
+                    navigator.Push(page);
 
                 }
                 return true;
