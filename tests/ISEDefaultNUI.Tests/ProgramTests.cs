@@ -10,10 +10,11 @@ using Xunit;
 namespace ISEDefaultNUI.Tests
 {
     /// <summary>
-    /// One test a job, driving the program through the host's commands. The classes are shared
-    /// single instances, so the tests stay in this one class and run one after another.
+    /// One test for each thing the program does, driving it through the host's commands. The
+    /// classes are shared single instances, so the tests stay in this one class and run one after
+    /// another.
     /// </summary>
-    public class JobTests
+    public class ProgramTests
     {
         private const string MaximumWarning = "Maximum number of supported languages 4 reached.";
         private const string LastLanguageWarning = "You must select at least one language in keyboard settings.";
@@ -23,7 +24,7 @@ namespace ISEDefaultNUI.Tests
         /// <summary>
         /// Each test begins from an empty data folder.
         /// </summary>
-        public JobTests()
+        public ProgramTests()
         {
             string data = AppContext.BaseDirectory + "data";
             if (Directory.Exists(data))
