@@ -202,10 +202,9 @@ namespace ISEDefaultNUI
                         IseConfig.Instance.ReadIseConfig();
                         LanguageManager.Instance.SetEnabledLanguages(IseConfig.Instance.EnabledLanguages);
                         LanguageManager.Instance.SelectLanguage(LanguageManager.Instance.GetLanguageInfo(IseConfig.Instance.SelectedLanguage));
-                        // After RemoveAll the stack is empty and the loop pops nothing; one fresh
-                        // settings page is pushed, so no stale page keeps the old switch states.
+                        // Every page is removed and one fresh settings page is pushed, so no stale
+                        // page keeps the old switch states.
                         navigator.RemoveAll();
-                        for (int i = 0; i < navigator.PageCount; i++) navigator.Pop();
 
                         KeyboardSettingPage page = new KeyboardSettingPage(navigator);
                         navigator.Push(page);
